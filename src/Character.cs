@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class Character : MonoBehaviourSingleton<Character>
+{
+    public bool IsDead { get; set; }
+
+    void Awake()
+    {
+        Instance = this;
+    }
+}

@@ -1,0 +1,5 @@
+[System.Serializable]
+public class EaseConfig
+{
+    public LeanTweenType ease;
+}

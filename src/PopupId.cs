@@ -1,0 +1,6 @@
+public enum PopupId
+{
+    Resume,
+    Loading,
+    Money
+}

@@ -1,0 +1,6 @@
+public enum ScreenId
+{
+    Main,
+    Game,
+    CharSelect
+}
