@@ -3,9 +3,6 @@ using System.Globalization;
 using UnityEngine;
 using UnityEngine.UI;
 
-/// <summary>
-/// The host: takes the player's input and the calls that the rest of the game makes on this code.
-/// </summary>
 public class Program
 {
     const string Usage = "commands: click NAME, pause, resume, wait SECONDS, score N, coins N, hint TEXT, hint off, tutorial done, die, revive on|off, popup ID, hide ID, loading on|off, money START GIVE";
@@ -95,9 +92,6 @@ public class Program
         return false;
     }
 
-    /// <summary>
-    /// Every active object under its parent, with what is not the default.
-    /// </summary>
     static void Print()
     {
         foreach (GameObject item in PlayerLoop.Objects.FindAll(x => x.activeInHierarchy))

@@ -2,9 +2,6 @@ using UnityEngine;
 
 public class BonusManager : MonoBehaviourSingleton<BonusManager>
 {
-    /// <summary>
-    /// Raised with the current and the previous coins.
-    /// </summary>
     public static event System.Action<int, int> OnCoinsChanged;
     int coins;
     public int Coins

@@ -145,6 +145,7 @@ public class GUIGameScreen : GUIScreen
 
     void TutorialManager_OnShowTutorialHint(bool obj)
     {
+        LeanTween.cancel(hintText.gameObject);
         if (obj)
         {
             Color hintColor = hintText.color;

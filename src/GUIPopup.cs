@@ -78,6 +78,7 @@ public class GUIPopup : MonoBehaviour
             for (int i = 0; i < transitions.Count; i++)
             {
                 var transition = transitions[i];
+                LeanTween.cancel(transition.transform.gameObject);
                 transition.transform.anchoredPosition =  show ? transition.endPosition : transition.startPosition;
             }
             if (action != null)

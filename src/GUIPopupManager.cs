@@ -111,9 +111,6 @@ public class GUIPopupManager : MonoBehaviourSingleton<GUIPopupManager>
 
     public void ShowPopupWithId(PopupId id)
     {
-        // This cancels a pending fade-out, including its completion that would deactivate the fade
-        // and raise OnPopupClosed.
-        LeanTween.cancel(fade.gameObject);
         GUIPopup popupToShow = popups.Find(x => x.Id == id);
         // Showing the popup that is already current does nothing. An id with no matching popup
         // gives null, so it is not equal unless no popup is current.
@@ -123,6 +120,13 @@ public class GUIPopupManager : MonoBehaviourSingleton<GUIPopupManager>
         }
         if (popupToShow != null)
         {
+            if (CurrentPopup != null)
+            {
+                HidePopupWithId(CurrentPopup.Id);
+            }
+            // This cancels a pending fade-out, including its completion that would deactivate the fade
+            // and raise OnPopupClosed.
+            LeanTween.cancel(fade.gameObject);
             IsInTransition = true;
             CurrentPopup = popupToShow;
             popupToShow.gameObject.SetActive(true);
@@ -142,16 +146,17 @@ public class GUIPopupManager : MonoBehaviourSingleton<GUIPopupManager>
 
     public void HidePopupWithId(PopupId id)
     {
-        LeanTween.cancel(fade.gameObject);
         // Only the current popup can be hidden. Any other id is ignored.
         if (CurrentPopup != null && CurrentPopup.Id == id)
         {
+            LeanTween.cancel(fade.gameObject);
             IsInTransition = true;
+            GUIPopup popupToHide = CurrentPopup;
             CurrentPopup.Hide(false, () =>
                 {
                     IsInTransition = false;
-                    CurrentPopup.gameObject.SetActive(false);
-                    CurrentPopup = null;
+                    // A popup shown again while it hid stays active.
+                    popupToHide.gameObject.SetActive(popupToHide == CurrentPopup);
                 });
             // OnPopupClosed is raised when the fade finishes, not when the popup's hide callback
             // runs.
@@ -163,6 +168,7 @@ public class GUIPopupManager : MonoBehaviourSingleton<GUIPopupManager>
                         OnPopupClosed(id);
                     }
                 });
+            CurrentPopup = null;
         }
     }
 

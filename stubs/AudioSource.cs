@@ -1,5 +1,4 @@
 // Stand-in for the Unity engine, which is not here.
-// The speaker prints the name of the clip that plays.
 namespace UnityEngine
 {
     public class AudioSource : Component

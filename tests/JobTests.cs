@@ -127,6 +127,14 @@ public class JobTests : SceneTest
         Assert.Null(GameObject.Find("fade"));
         Assert.Equal(PopupId.Resume, closed);
         Assert.True(InputEnabled);
+        Popups.ShowPopupWithId(PopupId.Money);
+        Popups.ShowPopupWithId(PopupId.Resume);
+        Popups.HidePopupWithId(PopupId.Resume);
+        Popups.ShowPopupWithId(PopupId.Resume);
+        Scene.Wait(1);
+        Assert.Null(GameObject.Find("Money"));
+        Assert.NotNull(GameObject.Find("Resume"));
+        Assert.Equal(Fog(FadeAlpha), Find<Image>("fade").color);
     }
 
     [Fact]
