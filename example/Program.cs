@@ -30,8 +30,8 @@ public class Program
     {
         string[] words = line.Split(' ');
         string rest = line.Substring(words[0].Length).Trim();
-        GUIPopupManager popups = MonoBehaviourSingleton<GUIPopupManager>.Instance;
-        TutorialManager tutorial = MonoBehaviourSingleton<TutorialManager>.Instance;
+        GUIPopupManager popups = GUIPopupManager.Instance;
+        TutorialManager tutorial = TutorialManager.Instance;
         switch (line)
         {
             case "pause":
@@ -45,7 +45,7 @@ public class Program
                 tutorial.IsTutorialComplete = true;
                 return true;
             case "die":
-                MonoBehaviourSingleton<Character>.Instance.IsDead = true;
+                Character.Instance.IsDead = true;
                 return true;
             case "revive on":
             case "revive off":
@@ -68,10 +68,10 @@ public class Program
                 Scene.Wait(seconds);
                 return true;
             case "score" when int.TryParse(rest, out int score):
-                MonoBehaviourSingleton<Player>.Instance.CurrentScore = score;
+                Player.Instance.CurrentScore = score;
                 return true;
             case "coins" when int.TryParse(rest, out int coins):
-                MonoBehaviourSingleton<BonusManager>.Instance.Coins = coins;
+                BonusManager.Instance.Coins = coins;
                 return true;
             case "hint" when rest != "":
                 Scene.Triggers.NextHint(rest);

@@ -73,7 +73,7 @@ public static class Scene
     {
         GameObject target = GameObject.Find(name);
         Button button = target == null ? null : target.GetComponent<Button>();
-        if (button == null || !MonoBehaviourSingleton<GUIScreenManager>.Instance.CurrentEventSystem.enabled)
+        if (button == null || !GUIScreenManager.Instance.CurrentEventSystem.enabled)
         {
             return false;
         }

@@ -70,9 +70,9 @@ public class GUIGameScreen : GUIScreen
     /// </summary>
     void OnApplicationPause(bool paused)
     {
-        if (!paused && MonoBehaviourSingleton<TutorialManager>.Instance.IsTutorialComplete && !MonoBehaviourSingleton<Character>.Instance.IsDead)
+        if (!paused && TutorialManager.Instance.IsTutorialComplete && !Character.Instance.IsDead)
         {
-            MonoBehaviourSingleton<GUIPopupManager>.Instance.ShowPopupWithId(PopupId.Resume);
+            GUIPopupManager.Instance.ShowPopupWithId(PopupId.Resume);
         }
     }
 
@@ -97,8 +97,8 @@ public class GUIGameScreen : GUIScreen
         // which would leave the labels distorted.
         currentScore.rectTransform.localScale = Vector3.one;
         currentCoins.rectTransform.localScale = Vector3.one;
-        currentScore.text = MonoBehaviourSingleton<Player>.Instance.CurrentScore.ToString();
-        currentCoins.text = MonoBehaviourSingleton<BonusManager>.Instance.Coins.ToString();
+        currentScore.text = Player.Instance.CurrentScore.ToString();
+        currentCoins.text = BonusManager.Instance.Coins.ToString();
         hintText.gameObject.SetActive(false);
         hintBack.gameObject.SetActive(false);
         ReviveHintShowed = false;
@@ -106,7 +106,7 @@ public class GUIGameScreen : GUIScreen
         // still running, the run starts at once.
         if (!GameManager.IsGameStarted)
         {
-            if (MonoBehaviourSingleton<TutorialManager>.Instance.IsTutorialComplete)
+            if (TutorialManager.Instance.IsTutorialComplete)
             {
                 // This is started by name so that StopCoroutine("CounterStart") could cancel it. A
                 // string-started coroutine takes at most one argument.
@@ -131,7 +131,7 @@ public class GUIGameScreen : GUIScreen
 
     void BonusManager_OnCoinsChanged(int current, int previous)
     {
-        currentCoins.text = MonoBehaviourSingleton<BonusManager>.Instance.Coins.ToString();
+        currentCoins.text = BonusManager.Instance.Coins.ToString();
         // Punch ease returns to the starting scale, so the label only wobbles by up to 0.5 on Y
         // and settles back.
         LeanTween.scale(currentCoins.rectTransform, Vector3.up * 0.5f, 0.3f).setEase(LeanTweenType.punch);
@@ -139,7 +139,7 @@ public class GUIGameScreen : GUIScreen
 
     void Player_OnCurrentScoreChanged(int obj)
     {
-        currentScore.text = MonoBehaviourSingleton<Player>.Instance.CurrentScore.ToString();
+        currentScore.text = Player.Instance.CurrentScore.ToString();
         LeanTween.scale(currentScore.rectTransform, Vector3.up * 0.3f, 0.3f).setEase(LeanTweenType.punch);
     }
 

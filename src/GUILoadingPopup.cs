@@ -18,7 +18,7 @@ public class GUILoadingPopup : GUIPopup
     {
         get
         {
-            return MonoBehaviourSingleton<PresetManager>.Instance.PreviousConfig.fogColor;
+            return PresetManager.Instance.PreviousConfig.fogColor;
         }
     }
     float fadeR

@@ -18,14 +18,14 @@ public class GUIMainScreen : GUIScreen
         base.OnEnable();
         playBtn.onClick.AddListener(() =>
         {
-            MonoBehaviourSingleton<SoundManager>.Instance.PlayButtonClick();
-            MonoBehaviourSingleton<GUIScreenManager>.Instance.ShowScreenWithId(ScreenId.Game);
+            SoundManager.Instance.PlayButtonClick();
+            GUIScreenManager.Instance.ShowScreenWithId(ScreenId.Game);
         });
 
         charSelect.onClick.AddListener(() =>
         {
-            MonoBehaviourSingleton<SoundManager>.Instance.PlayButtonClick();
-            MonoBehaviourSingleton<GUIScreenManager>.Instance.ShowScreenWithId(ScreenId.CharSelect);
+            SoundManager.Instance.PlayButtonClick();
+            GUIScreenManager.Instance.ShowScreenWithId(ScreenId.CharSelect);
         });
 
     }

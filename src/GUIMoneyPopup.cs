@@ -24,7 +24,7 @@ public class GUIMoneyPopup : GUIPopup
 
     public override void Show(bool immediately = false, System.Action action = null)
     {
-        currentCoins.text = MonoBehaviourSingleton<BonusManager>.Instance.Coins.ToString();
+        currentCoins.text = BonusManager.Instance.Coins.ToString();
         giveCoins.text = GiveMoneyCount.ToString();
         root.localScale = Vector3.zero;
         System.Action curentAction = () =>
@@ -57,7 +57,7 @@ public class GUIMoneyPopup : GUIPopup
             currentCoins.text = data.y.ToString();
             addCoins -= (addCoins > 0) ? 1 : -1;
             giveCoins.text = addCoins.ToString();
-            MonoBehaviourSingleton<SoundManager>.Instance.PlayCounterClick();
+            SoundManager.Instance.PlayCounterClick();
             // With one step every 0.03 s, a reward of 100 takes about 3 s to count.
             yield return new WaitForSeconds(0.03f);
         }
@@ -67,7 +67,7 @@ public class GUIMoneyPopup : GUIPopup
         {
             // The popup asks the manager to close it, so the manager's fade and OnPopupClosed run
             // as usual.
-            MonoBehaviourSingleton<GUIPopupManager>.Instance.HidePopupWithId(Id);
+            GUIPopupManager.Instance.HidePopupWithId(Id);
         });
     }
 }

@@ -22,7 +22,7 @@ public class GUIPopup : MonoBehaviour
         {
             if (cachedTweenManager == null)
             {
-                cachedTweenManager = MonoBehaviourSingleton<TweensManager>.Instance;
+                cachedTweenManager = TweensManager.Instance;
             }
             return cachedTweenManager;
         }

@@ -35,11 +35,11 @@ public class GUIPopupManager : MonoBehaviourSingleton<GUIPopupManager>
                 isInTransition = value;
                 if (isInTransition)
                 {
-                    MonoBehaviourSingleton<GUIScreenManager>.Instance.CurrentEventSystem.enabled = false;
+                    GUIScreenManager.Instance.CurrentEventSystem.enabled = false;
                 }
                 else
                 {
-                    MonoBehaviourSingleton<GUIScreenManager>.Instance.CurrentEventSystem.enabled = true;
+                    GUIScreenManager.Instance.CurrentEventSystem.enabled = true;
                 }
             }
         }
@@ -48,7 +48,7 @@ public class GUIPopupManager : MonoBehaviourSingleton<GUIPopupManager>
     {
         get
         {
-            return MonoBehaviourSingleton<PresetManager>.Instance.PreviousConfig.fogColor;
+            return PresetManager.Instance.PreviousConfig.fogColor;
         }
     }
     float fadeR

@@ -29,8 +29,8 @@ public class JobTests : SceneTest
     [Fact]
     public void HudShowsScoreAndCoinsAndPunchesTheirChanges()
     {
-        Player player = MonoBehaviourSingleton<Player>.Instance;
-        BonusManager bonus = MonoBehaviourSingleton<BonusManager>.Instance;
+        Player player = Player.Instance;
+        BonusManager bonus = BonusManager.Instance;
         player.CurrentScore = 120;
         bonus.Coins = 7;
         Scene.Click("playBtn");
@@ -51,7 +51,7 @@ public class JobTests : SceneTest
         Assert.True(GameManager.IsGameStarted);
         GameManager.IsGameStarted = false;
         Scene.Load();
-        MonoBehaviourSingleton<TutorialManager>.Instance.IsTutorialComplete = true;
+        TutorialManager.Instance.IsTutorialComplete = true;
         Scene.Click("playBtn");
         Scene.Wait(0.75f);
         Assert.False(GameManager.IsGameStarted);
@@ -62,7 +62,7 @@ public class JobTests : SceneTest
     [Fact]
     public void TutorialHintFadesInWithTheTriggersTextAndHidesAfterFadingOut()
     {
-        TutorialManager tutorial = MonoBehaviourSingleton<TutorialManager>.Instance;
+        TutorialManager tutorial = TutorialManager.Instance;
         Scene.Click("playBtn");
         Scene.Triggers.NextHint("Swipe up");
         tutorial.ShowTutorialHint(true);
@@ -85,17 +85,17 @@ public class JobTests : SceneTest
         Assert.Null(GameObject.Find("reviveHint"));
         Scene.Game.ReviveHintShowed = true;
         Assert.NotNull(GameObject.Find("reviveHint"));
-        MonoBehaviourSingleton<GUIScreenManager>.Instance.ShowScreenWithId(ScreenId.Main);
+        GUIScreenManager.Instance.ShowScreenWithId(ScreenId.Main);
         Assert.False(Scene.Game.ReviveHintShowed);
     }
 
     [Fact]
     public void ReturnFromTheBackgroundOffersResumeUnlessInTheTutorialOrDead()
     {
-        Character character = MonoBehaviourSingleton<Character>.Instance;
+        Character character = Character.Instance;
         Scene.Click("playBtn");
         PlayerLoop.Send("OnApplicationPause", false);
-        MonoBehaviourSingleton<TutorialManager>.Instance.IsTutorialComplete = true;
+        TutorialManager.Instance.IsTutorialComplete = true;
         character.IsDead = true;
         PlayerLoop.Send("OnApplicationPause", false);
         Assert.Null(GameObject.Find("Resume"));

@@ -19,12 +19,12 @@ public abstract class SceneTest
 
     protected static GUIPopupManager Popups
     {
-        get { return MonoBehaviourSingleton<GUIPopupManager>.Instance; }
+        get { return GUIPopupManager.Instance; }
     }
 
     protected static bool InputEnabled
     {
-        get { return MonoBehaviourSingleton<GUIScreenManager>.Instance.CurrentEventSystem.enabled; }
+        get { return GUIScreenManager.Instance.CurrentEventSystem.enabled; }
     }
 
     protected static T Find<T>(string name) where T : Component
@@ -34,7 +34,7 @@ public abstract class SceneTest
 
     protected static Color Fog(float a)
     {
-        Color fog = MonoBehaviourSingleton<PresetManager>.Instance.PreviousConfig.fogColor;
+        Color fog = PresetManager.Instance.PreviousConfig.fogColor;
         return new Color(fog.r, fog.g, fog.b, a);
     }
 
