@@ -137,16 +137,16 @@ public class GUIGameScreen : GUIScreen
         LeanTween.scale(currentCoins.rectTransform, Vector3.up * 0.5f, 0.3f).setEase(LeanTweenType.punch);
     }
 
-    void Player_OnCurrentScoreChanged(int obj)
+    void Player_OnCurrentScoreChanged(int score)
     {
         currentScore.text = Player.Instance.CurrentScore.ToString();
         LeanTween.scale(currentScore.rectTransform, Vector3.up * 0.3f, 0.3f).setEase(LeanTweenType.punch);
     }
 
-    void TutorialManager_OnShowTutorialHint(bool obj)
+    void TutorialManager_OnShowTutorialHint(bool show)
     {
         LeanTween.cancel(hintText.gameObject);
-        if (obj)
+        if (show)
         {
             Color hintColor = hintText.color;
             Color backColor = hintBack.color;
@@ -182,8 +182,8 @@ public class GUIGameScreen : GUIScreen
         }
     }
 
-    void TutorialTriggers_OnNextHint(string obj)
+    void TutorialTriggers_OnNextHint(string text)
     {
-        hintText.text = obj;
+        hintText.text = text;
     }
 }

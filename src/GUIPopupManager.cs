@@ -172,7 +172,7 @@ public class GUIPopupManager : MonoBehaviourSingleton<GUIPopupManager>
         }
     }
 
-    void DequeueScreen()
+    void DequeuePopup()
     {
         if (popupsQueue.Count > 0)
         {
